@@ -5,6 +5,8 @@ using Android.Graphics;
 using Android.Views;
 using AndroidColor = Android.Graphics.Color;
 
+[assembly: Xamarin.Forms.Dependency(typeof(WelriTec.Droid.Themes.Environment_Android))]
+
 namespace WelriTec.Droid.Themes
 {
     public class Environment_Android : IEnvironment

@@ -4,6 +4,8 @@ using Android.Views;
 using Android.Graphics;
 using Color = Android.Graphics.Color;
 
+[assembly: Xamarin.Forms.Dependency(typeof(WelriTec.Droid.Themes.StatusBarStyleManager))]
+
 namespace WelriTec.Droid.Themes
 {
     public class StatusBarStyleManager : IStatusBarStyleManager

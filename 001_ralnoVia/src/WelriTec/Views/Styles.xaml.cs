@@ -1,7 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Xamarin.CommunityToolkit;
-using Xamarin.CommunityToolkit.Extensions;
 
 namespace WelriTec.Views
 {
