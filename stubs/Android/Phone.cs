@@ -97,7 +97,7 @@ namespace Xamarin.Forms.Platform.Android
 
         /// <summary>
         /// What the screen shows: the page, its texts with the tappable views numbered, any alert,
-        /// the bar colours and the orientation.
+        /// the system theme, the bar colours and the orientation.
         /// </summary>
         public string Screen()
         {
