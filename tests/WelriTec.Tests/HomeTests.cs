@@ -62,14 +62,18 @@ namespace WelriTec.Tests
             Assert.False(home.IsBusy);
         }
 
-        [Fact]
-        public void Tile_WithNoBrowser_ShowsTheAlert()
+        [Theory]
+        [InlineData("Sport")]
+        [InlineData("Facebook")]
+        [InlineData("Instagram")]
+        [InlineData("Twitter")]
+        public void TileOrSocialIcon_WithNoBrowser_ShowsTheAlert(string view)
         {
             Environment.SetEnvironmentVariable("BROWSER", null);
             var phone = Launch();
             var home = (HomeViewModel)phone.Page.BindingContext;
 
-            phone.Tap("Sport");
+            phone.Tap(view);
             RunUntil(phone, () => phone.Alert != null, TimeSpan.FromSeconds(3));
             Assert.Equal("Attenzione: Nessun Browser rilevato, scaricare Chrome/Mozilla/Safari o chi per esso [OK]", phone.Alert);
             Assert.False(home.IsBusy);

@@ -47,8 +47,8 @@ namespace WelriTec.ModelViews
             IsBusy = true;
             // Keeps IsBusy true for 1.5 s before the browser is asked to open.
             await Task.Delay(1500);
-          
-            
+            try
+            {
                 // SystemPreferred uses the platform's in-app browser where one exists, and Hide
                 // keeps the page title out of its bar.
                 await Browser.OpenAsync("https://www.facebook.com/examplechannel/", new BrowserLaunchOptions
@@ -57,33 +57,54 @@ namespace WelriTec.ModelViews
                     TitleMode = BrowserTitleMode.Hide
                 });
 
-            IsBusy = false;
+                IsBusy = false;
+            }
+            catch (Exception e)
+            {
+                // With no browser, Busy is cleared and the same alert as for the website is shown.
+                IsBusy = false;
+                await Application.Current.MainPage.DisplayAlert("Attenzione", "Nessun Browser rilevato, scaricare Chrome/Mozilla/Safari o chi per esso", "OK").ConfigureAwait(true);
+            }
         }
         private async void VaiPaginaInstagramMethod()
         {
             IsBusy = true;
             await Task.Delay(1500);
-            
+            try
+            {
                 await Browser.OpenAsync("https://www.instagram.com/examplechannel/?hl=it", new BrowserLaunchOptions
                 {
                     LaunchMode = BrowserLaunchMode.SystemPreferred,
                     TitleMode = BrowserTitleMode.Hide
                 });
 
-            IsBusy = false;
+                IsBusy = false;
+            }
+            catch (Exception e)
+            {
+                IsBusy = false;
+                await Application.Current.MainPage.DisplayAlert("Attenzione", "Nessun Browser rilevato, scaricare Chrome/Mozilla/Safari o chi per esso", "OK").ConfigureAwait(true);
+            }
         }
         private async void VaiPaginaTwitterMethod()
         {
             IsBusy = true;
             await Task.Delay(1500);
-            
+            try
+            {
                 await Browser.OpenAsync("https://twitter.com/examplechannel", new BrowserLaunchOptions
                 {
                     LaunchMode = BrowserLaunchMode.SystemPreferred,
                     TitleMode = BrowserTitleMode.Hide
                 });
 
-            IsBusy = false;
+                IsBusy = false;
+            }
+            catch (Exception e)
+            {
+                IsBusy = false;
+                await Application.Current.MainPage.DisplayAlert("Attenzione", "Nessun Browser rilevato, scaricare Chrome/Mozilla/Safari o chi per esso", "OK").ConfigureAwait(true);
+            }
         }
         public event PropertyChangedEventHandler PropertyChanged;
 

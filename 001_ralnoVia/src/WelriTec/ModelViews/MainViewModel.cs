@@ -54,9 +54,10 @@ namespace WelriTec.ModelViews
         {
             try
             {
-                // The player is disposed before the LibVLC instance it was created from.
-                MediaPlayer.Dispose();
-                LibVLC.Dispose();
+                // The player is disposed before the LibVLC instance it was created from; either is
+                // missing when the setup in OnAppearing failed before creating it.
+                MediaPlayer?.Dispose();
+                LibVLC?.Dispose();
             }
             catch (Exception e) { }
             
