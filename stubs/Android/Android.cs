@@ -11,6 +11,7 @@ namespace Android.OS
 {
     public enum BuildVersionCodes
     {
+        Froyo = 8,
         M = 23,
         Q = 29
     }

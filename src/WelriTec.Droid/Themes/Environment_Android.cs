@@ -16,7 +16,7 @@ namespace WelriTec.Droid.Themes
         /// </summary>
         public Task<Theme> GetOperatingSystemTheme()
         {
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 8)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Froyo)
             {
                 // Masking with NightMask keeps only the night-mode bits, so other uiMode bits
                 // cannot affect the switch.

@@ -13,7 +13,7 @@ namespace WelriTec.Droid.Themes
         public void SetDarkTheme()
         {
             // Below API 23 nothing is changed.
-            if((int)Android.OS.Build.VERSION.SdkInt >= 23)
+            if(Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.M)
             {
                 // Window changes must run on the UI thread; the work is posted, so this method
                 // returns before the bars change.
@@ -32,7 +32,7 @@ namespace WelriTec.Droid.Themes
 
         public void SetLightTheme()
         {
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 23)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.M)
             {
                 Device.BeginInvokeOnMainThread(() =>
                 {
