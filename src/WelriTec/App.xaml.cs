@@ -37,9 +37,9 @@ namespace WelriTec {
             // themselves.
             Xamarin.Forms.Application.Current.Resources.MergedDictionaries.Clear();
             // Other platforms only get the dictionaries cleared.
-            if ((Xamarin.Forms.Device.RuntimePlatform == "Android")) {
+            if (Xamarin.Forms.Device.RuntimePlatform == Xamarin.Forms.Device.Android) {
                 // Any theme other than Dark gets the light status bar.
-                if ((theme == global::WelriTec.Themes.Theme.Dark)) {
+                if (theme == Theme.Dark) {
                     DependencyService.Get<IStatusBarStyleManager>().SetDarkTheme();
                 }
                 else {

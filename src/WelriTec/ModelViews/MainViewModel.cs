@@ -28,7 +28,7 @@ namespace WelriTec.ModelViews
         public MediaPlayer MediaPlayer
         {
             get => _mediaPlayer;
-            private set => Set<MediaPlayer>(nameof(MediaPlayer), ref _mediaPlayer, value);
+            private set => Set(nameof(MediaPlayer), ref _mediaPlayer, value);
         }
         public void OnAppearing()
         {
